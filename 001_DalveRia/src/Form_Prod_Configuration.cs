@@ -98,7 +98,7 @@ namespace DalveRia
 			myParent = parent;
 			// "Config\\" is appended without adding a separator, so myProdPath must end with one
 			// for this to name a subfolder. The parent must not be null.
-			myConfigPath = myParent.myProdPath + "Config\\";
+			myConfigPath = myParent.myProdPath + "Config\\".Replace('\\', Path.DirectorySeparatorChar);
 		}
 
 		/// <summary>

@@ -313,8 +313,8 @@ namespace DalveRia
             this.myProjectName = pro_name;
             // Replaces the title set by the designer.
             this.Text = "DalroVia Low-Level Loader (C2L3) - version " + myVersion;
-            this.myProdPath = @"C:\" + this.myProjectName + @"\production\";
-            this.myInitProdFile = this.myProdPath + @"\Config\init_prod";
+            this.myProdPath = (@"C:\" + this.myProjectName + @"\production\").Replace('\\', Path.DirectorySeparatorChar);
+            this.myInitProdFile = this.myProdPath + @"\Config\init_prod".Replace('\\', Path.DirectorySeparatorChar);
 
             my_mPower = new Class_PowerControl(this);
 
@@ -373,7 +373,7 @@ namespace DalveRia
 
             /* Check Files */
 
-            bin_path = this.myProdPath + @"bin\";
+            bin_path = this.myProdPath + @"bin\".Replace('\\', Path.DirectorySeparatorChar);
             string[] Package = new string[]
             {
 				SPL_FILE_NAME,
@@ -448,7 +448,7 @@ namespace DalveRia
             /* Update Statistics*/
 
             string mySoftwareVersion = "Unknown";
-            string binVersion = this.myProdPath + @"bin\versionSW";
+            string binVersion = this.myProdPath + @"bin\versionSW".Replace('\\', Path.DirectorySeparatorChar);
             try
             {
                 if (File.Exists(binVersion))
@@ -467,8 +467,8 @@ namespace DalveRia
 
             // Needs the employee number and the production number read above, so the config file
             // and the login must come first.
-            myProd.myStatistic = new Class_Statistic(myProdPath + @"statistic\", myProd.EmployeeNumber, myProd.ProductionNumber, mySoftwareVersion, myVersion);
-            myProd.myDebug = new ClassDebug(myProdPath + @"debug\");
+            myProd.myStatistic = new Class_Statistic(myProdPath + @"statistic\".Replace('\\', Path.DirectorySeparatorChar), myProd.EmployeeNumber, myProd.ProductionNumber, mySoftwareVersion, myVersion);
+            myProd.myDebug = new ClassDebug(myProdPath + @"debug\".Replace('\\', Path.DirectorySeparatorChar));
 
             try
             {
