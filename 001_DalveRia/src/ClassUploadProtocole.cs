@@ -271,9 +271,8 @@ namespace DalveRia
             FileStream fs = File.OpenRead(fileName);
             // Compute the percentage
             UInt32 fileLen = (UInt32)fs.Length;
-            // Progress step is 1/20 of the file; for a file under 20 bytes this is 0 and the
-            // division below throws.
-            UInt32 percent = fileLen / 20;
+            // Progress step is 1/20 of the file, at least one byte.
+            UInt32 percent = Math.Max(fileLen / 20, 1);
             UInt32 curPercent = 0;
 
             if (sendAck)

@@ -154,9 +154,7 @@ namespace DalveRia
             Regex MacFormat32 = new Regex(@"^([0-9a-fA-F]{2}[:-]){5}([0-9a-fA-F]{2})$");
             if (MacFormat32.IsMatch(NewMacStr))
             {
-                // Strips separators from the original string, so spaces that only passed the regex
-                // check would stay and make the conversion throw.
-                NewMacStr = MacStr.Replace(":", "").Replace("-", "");
+                NewMacStr = NewMacStr.Replace(":", "").Replace("-", "");
                 macLong = Convert.ToUInt64(NewMacStr, 16);
             }
             return macLong;

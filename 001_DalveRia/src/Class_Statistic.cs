@@ -25,10 +25,9 @@ namespace DalveRia
         private const string MAC_NULL = "00:00:00:00:00:00";
 
         /// <summary>
-        /// Search key prefix. It is matched against the "Serial Number:" lines written by
-        /// WriteStatus, so the leading " --- " must appear in the log for a match.
+        /// Search key prefix, matched against the "Serial Number:" lines written by WriteStatus.
         /// </summary>
-        private const string SerialStart = " --- Serial Number:";
+        private const string SerialStart = "Serial Number:";
         /// <summary>
         /// Terminates each board block; SearchAndPrint copies lines until it finds it.
         /// </summary>
@@ -203,12 +202,12 @@ namespace DalveRia
         }
 
         /// <summary>
-        /// Records the scanned label values and resets the start time. Enhance and blankBoard are
-        /// not reset here, so after they are set once they stay true for later boards on that dock.
+        /// Records the scanned label values and resets the start time and the board's flags.
         /// </summary>
         public void StartScan(int dockNb, string ProductNb, string SerialNb, string BOM)
         {
             myDocks[dockNb].StartTime = DateTime.Now;
+            myDocks[dockNb].Enhance = myDocks[dockNb].blankBoard = false;
             myDocks[dockNb].myProductNbScan = ProductNb;
             myDocks[dockNb].mySerialNbScan = SerialNb;
             myDocks[dockNb].myBOMRevAssemblyDateScan = BOM;
@@ -290,8 +289,8 @@ namespace DalveRia
         }
         /// <summary>
         /// Only input containing the product number triggers a search. The first
-        /// whitespace-separated word is taken as the serial. For example, "123 PN" gives the key "
-        /// --- Serial Number:123".
+        /// whitespace-separated word is taken as the serial. For example, "123 PN" gives the key
+        /// "Serial Number:123".
         /// </summary>
         public void TreatSearch(string inputString)
         {

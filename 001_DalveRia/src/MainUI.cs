@@ -552,12 +552,10 @@ namespace DalveRia
             try
             {
                 // Writes the 24 fields in ENUM_INIT_PROD_FILE_INDEX order with no trailing ';',
-                // which is what ReadInitProdFile needs. The production number and HW version are
-                // written as "xxx", so after a restart they read back as "xxx". Index 5 is always
-                // "False".
+                // which is what ReadInitProdFile needs. Index 5 is always "False".
                 string str =
-                     "xxx" + ";"
-                     + "xxx" + ";"
+                     myProd.ProductionNumber + ";"
+                     + myProd.HwVersion + ";"
 
                      + myProd.myBinPath + ";"
                      + myProd.ServerIp + ";"
@@ -1067,6 +1065,7 @@ namespace DalveRia
                 }
                 else
                 {
+                    UploadProtocole.ByteStuf = 0;
                     UploadProtocole.CommandSize += (uint)0xd << UploadProtocole.Shift;
                     UploadProtocole.Shift += 8;
                     UploadProtocole.CommandSize += (uint)data << UploadProtocole.Shift;
