@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DalveRia.Tests
+{
+    /// <summary>
+    /// Each test fails on the fault it is named after.
+    /// </summary>
+    public class FaultTests
+    {
+        private static Class_Statistic NewStatistic()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "dalveria_stat_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            return new Class_Statistic(path, Bench.Operator, Bench.Product, "sw", "c2l3");
+        }
+
+        [Fact]
+        public void SearchForALabelFindsTheBoardsBlock()
+        {
+            Class_Statistic statistic = NewStatistic();
+            statistic.StartScan(1, Bench.Product, "SN0077", "B01-2026");
+            statistic.WriteStatus(1, true, "");
+
+            statistic.TreatSearch("SN0077 PN100 B01 2026");
+            Form_Serial_Search found = Application.OpenForms.OfType<Form_Serial_Search>().Last();
+            Assert.Contains("Serial Number:SN0077", found.textBox_Serial_Search.Text);
+            Assert.Contains("BOM Revision & Assembly Date:B01-2026", found.textBox_Serial_Search.Text);
+            found.Close();
+        }
+
+        [Fact]
+        public void NextBoardOnADockStartsWithoutThePreviousFlags()
+        {
+            Class_Statistic statistic = NewStatistic();
+            statistic.StartScan(2, Bench.Product, "SN1", "B");
+            statistic.SetEnhance(2);
+            statistic.SetBoardBlank(2);
+            statistic.StartScan(2, Bench.Product, "SN2", "B");
+            statistic.WriteStatus(2, true, "");
+
+            string record = "";
+            statistic.GetRecord(ref record);
+            Assert.Contains("- Enhance Mode was already set", record);
+            Assert.Contains("- Board not Blank", record);
+        }
+
+        [Fact]
+        public void SavedConfigurationKeepsProductionNumberAndHwVersion()
+        {
+            Bench.Prepare();
+            MainUI main = Bench.Start();
+            ClassProduction prod = Bench.Prod(main);
+            var form = new Form_Prod_Configuration(main);
+            form.textBoxProd_ProductNumber.Text = "PN200";
+            form.textBoxProd_HwRev.Text = "B7";
+            string file = Bench.Config + "saved.conf";
+
+            main.SaveProductionConfigFile(file, form);
+            prod.ProductionNumber = prod.HwVersion = "";
+            main.RetrieveProductionConfigFile(File.ReadAllText(file));
+            Assert.Equal("PN200", prod.ProductionNumber);
+            Assert.Equal("B7", prod.HwVersion);
+            main.Close();
+        }
+
+        [Fact]
+        public void FileUnderTwentyBytesIsSent()
+        {
+            using (var link = new BoardLink("small"))
+            {
+                Bench.Prepare();
+                MainUI main = Bench.Start();
+                ClassSerialPort port = Bench.Prod(main).myStation[1].SerialPort;
+                port.Set_Port_Name(link.ToolEnd);
+                port.OpenSerialPort(System.IO.Ports.Parity.None);
+                byte[] small = { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
+                File.WriteAllBytes(Bench.Bin + "small.bin", small);
+
+                port.UploadProtocole.SendFile(Bench.Bin + "small.bin", false, 1);
+                link.WaitFor(BitConverter.GetBytes(small.Length).Concat(small).ToArray(), "length and file");
+                port.CloseSerialPort();
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void MacWithASpaceIsConverted()
+        {
+            var mac = new Class_Prod_MacAddress(Path.Combine(Path.GetTempPath(), "dalveria_mac") + Path.DirectorySeparatorChar, "mac_address");
+            Assert.Equal(0x0050C200001FUL, mac.CheckMac("00:50:C2:00: 00:1F"));
+        }
+    }
+}
