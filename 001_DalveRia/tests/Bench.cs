@@ -86,7 +86,13 @@ namespace DalveRia.Tests
 
         public static ClassProduction Prod(MainUI main)
         {
-            return (ClassProduction)typeof(MainUI).GetField("myProd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            return Field<ClassProduction>(main, "myProd");
+        }
+
+        /// <summary>A private field, such as a dialog's designer control.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         /// <summary>Types the text into the box and presses Enter.</summary>

@@ -1,13 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
 using Xunit;
 
 namespace DalveRia.Tests
 {
     /// <summary>
-    /// Each test fails on the fault it is named after.
+    /// Each test fails on the fault it is named after; the statistics search and the saved
+    /// production number are checked with their dialogs (DialogTests).
     /// </summary>
     public class FaultTests
     {
@@ -15,20 +15,6 @@ namespace DalveRia.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "dalveria_stat_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             return new Class_Statistic(path, Bench.Operator, Bench.Product, "sw", "c2l3");
-        }
-
-        [Fact]
-        public void SearchForALabelFindsTheBoardsBlock()
-        {
-            Class_Statistic statistic = NewStatistic();
-            statistic.StartScan(1, Bench.Product, "SN0077", "B01-2026");
-            statistic.WriteStatus(1, true, "");
-
-            statistic.TreatSearch("SN0077 PN100 B01 2026");
-            Form_Serial_Search found = Application.OpenForms.OfType<Form_Serial_Search>().Last();
-            Assert.Contains("Serial Number:SN0077", found.textBox_Serial_Search.Text);
-            Assert.Contains("BOM Revision & Assembly Date:B01-2026", found.textBox_Serial_Search.Text);
-            found.Close();
         }
 
         [Fact]
@@ -45,25 +31,6 @@ namespace DalveRia.Tests
             statistic.GetRecord(ref record);
             Assert.Contains("- Enhance Mode was already set", record);
             Assert.Contains("- Board not Blank", record);
-        }
-
-        [Fact]
-        public void SavedConfigurationKeepsProductionNumberAndHwVersion()
-        {
-            Bench.Prepare();
-            MainUI main = Bench.Start();
-            ClassProduction prod = Bench.Prod(main);
-            var form = new Form_Prod_Configuration(main);
-            form.textBoxProd_ProductNumber.Text = "PN200";
-            form.textBoxProd_HwRev.Text = "B7";
-            string file = Bench.Config + "saved.conf";
-
-            main.SaveProductionConfigFile(file, form);
-            prod.ProductionNumber = prod.HwVersion = "";
-            main.RetrieveProductionConfigFile(File.ReadAllText(file));
-            Assert.Equal("PN200", prod.ProductionNumber);
-            Assert.Equal("B7", prod.HwVersion);
-            main.Close();
         }
 
         [Fact]
