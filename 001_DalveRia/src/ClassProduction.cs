@@ -339,9 +339,7 @@ namespace DalveRia
                         station.SerialPort.CloseSerialPort();
                         ChangeState(s, STATION_STATE.S17_COMPLETE_SUCCESS_STATE);
                         StopTicks(s);
-                        myStatistic.WriteStatus(s, true, "");
-                        myMain.SetLabelTestSteps(s, true, myTestStep.GetDescription((int)STATION_STATE.S17_COMPLETE_SUCCESS_STATE), Color.Green);
-                        myMain.SetButtonFinish(s, true, "Finish", Color.Black);
+                        EndBoard(s, true, "", myTestStep.GetDescription((int)STATION_STATE.S17_COMPLETE_SUCCESS_STATE), Color.Green);
                         return;
                     }
                     break;
@@ -424,6 +422,17 @@ namespace DalveRia
             }
         }
 
+        /// <summary>
+        /// Power and boot pin off, port closed, elapsed time and countdown stopped.
+        /// </summary>
+        private void PowerDown(int s)
+        {
+            myPowerControl.PowerRelay(Powers[s], "0");
+            myPowerControl.PowerRelay(SysBoot[s], "0");
+            myStation[s].SerialPort.CloseSerialPort();
+            StopTicks(s);
+        }
+
         private void StopTicks(int s)
         {
             myStation[s].myTotalTicksEnable = false;
@@ -431,26 +440,28 @@ namespace DalveRia
         }
 
         /// <summary>
-        /// E00 on entry: power and boot pin off, port closed, the failure logged and shown in red.
+        /// S17 and E00 on entry: the board's result is logged and shown, and Finish offered.
+        /// </summary>
+        private void EndBoard(int s, bool success, string message, string text, Color color)
+        {
+            myStatistic.WriteStatus(s, success, message);
+            myMain.SetLabelTestSteps(s, true, text, color);
+            myMain.SetButtonFinish(s, true, "Finish", Color.Black);
+        }
+
+        /// <summary>
+        /// E00 on entry: the board is powered down and the failure logged and shown in red.
         /// </summary>
         private void TreatState_ERROR(int s, EVENT_TRIGER ev)
         {
-            myPowerControl.PowerRelay(Powers[s], "0");
-            myPowerControl.PowerRelay(SysBoot[s], "0");
-            myStation[s].SerialPort.CloseSerialPort();
+            PowerDown(s);
             ChangeState(s, STATION_STATE.E00_ERROR_STATE);
-            StopTicks(s);
-            myStatistic.WriteStatus(s, false, ev.ToString());
-            myMain.SetLabelTestSteps(s, true, ev.ToString(), Color.Red);
-            myMain.SetButtonFinish(s, true, "Finish", Color.Black);
+            EndBoard(s, false, ev.ToString(), ev.ToString(), Color.Red);
         }
 
         public void TreatState_IDLE(int station)
         {
-            myPowerControl.PowerRelay(Powers[station], "0");
-            myPowerControl.PowerRelay(SysBoot[station], "0");
-            myStation[station].SerialPort.CloseSerialPort();
-            StopTicks(station);
+            PowerDown(station);
             myMain.SetButtonFinish(station, false, "Finish", Color.Black);
             myMain.SetLabelTestSteps(station, true, "Idle", Color.Black);
             myMain.SetLabel_Prod_SerialNumber(station, true, "Serial #:", Color.Black);
