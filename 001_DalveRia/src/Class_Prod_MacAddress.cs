@@ -209,68 +209,73 @@ namespace DalveRia
             UInt64 ExpectedMac;
             ExpectedMac = 0;
             mutex.WaitOne();
-
-            // The file is reread under the mutex so the current used address is not taken from
-            // stale memory.
-            StreamReader macFileStream = new StreamReader(new FileStream(myMacFileName, FileMode.Open, FileAccess.Read));
-            string conf = macFileStream.ReadToEnd();
-            macFileStream.Close();
-
-            initMacFile(conf);
-
-            if (IsAvailable())
+            try
             {
-                if (myNbMacForCPU_0 > 0)
+                // The file is reread under the mutex so the current used address is not taken from
+                // stale memory.
+                StreamReader macFileStream = new StreamReader(new FileStream(myMacFileName, FileMode.Open, FileAccess.Read));
+                string conf = macFileStream.ReadToEnd();
+                macFileStream.Close();
+
+                initMacFile(conf);
+
+                if (IsAvailable())
                 {
-                    // The 8 bytes are reversed to big endian; Substring(6) drops the two leading
-                    // zero bytes "00:00:", leaving six octets.
-                    Mac0_1 = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
-                    // Each group's second value is its last address, e.g. used 0x10 with count 2
-                    // gives ...:10 and ...:11.
-                    Mac0_2 = String.Join(":", BitConverter.GetBytes(myUsedLong + myNbMacForCPU_0 - 1).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                    if (myNbMacForCPU_0 > 0)
+                    {
+                        // The 8 bytes are reversed to big endian; Substring(6) drops the two leading
+                        // zero bytes "00:00:", leaving six octets.
+                        Mac0_1 = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                        // Each group's second value is its last address, e.g. used 0x10 with count 2
+                        // gives ...:10 and ...:11.
+                        Mac0_2 = String.Join(":", BitConverter.GetBytes(myUsedLong + myNbMacForCPU_0 - 1).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                    }
+                    else
+                    {
+                        Mac0_1 = MacZero;
+                        Mac0_2 = MacZero;
+                    }
+
+                    myUsedLong += myNbMacForCPU_0;
+
+                    if (myNbMacForCPU_1 > 0)
+                    {
+                        Mac1_1 = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                        Mac1_2 = String.Join(":", BitConverter.GetBytes(myUsedLong + myNbMacForCPU_1 - 1).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                    }
+                    else
+                    {
+                        Mac1_1 = MacZero;
+                        Mac1_2 = MacZero;
+                    }
+
+                    myUsedLong += myNbMacForCPU_1;
+
+                    if (myNbMacForFPGA > 0)
+                    {
+                        Mac2_1 = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                        Mac2_2 = String.Join(":", BitConverter.GetBytes(myUsedLong + myNbMacForFPGA - 1).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                    }
+                    else
+                    {
+                        Mac2_1 = MacZero;
+                        Mac2_2 = MacZero;
+                    }
+
+                    myUsedLong += myNbMacForFPGA;
+
+                    myMacStartUsed = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
+                    myMacAvailable = GetNbMac(myEndLong, myUsedLong);
+
+                    ExpectedMac = myNbMacForCPU_0 + myNbMacForCPU_1 + myNbMacForFPGA;
+
+                    SaveMacFile(myMacStart, myMacEnd, myMacStartUsed, myNbMacForCPU_0, myNbMacForCPU_1, myNbMacForFPGA);
                 }
-                else
-                {
-                    Mac0_1 = MacZero;
-                    Mac0_2 = MacZero;
-                }
-
-                myUsedLong += myNbMacForCPU_0;
-
-                if (myNbMacForCPU_1 > 0)
-                {
-                    Mac1_1 = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
-                    Mac1_2 = String.Join(":", BitConverter.GetBytes(myUsedLong + myNbMacForCPU_1 - 1).Reverse().Select(b => b.ToString("X2"))).Substring(6);
-                }
-                else
-                {
-                    Mac1_1 = MacZero;
-                    Mac1_2 = MacZero;
-                }
-
-                myUsedLong += myNbMacForCPU_1;
-
-                if (myNbMacForFPGA > 0)
-                {
-                    Mac2_1 = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
-                    Mac2_2 = String.Join(":", BitConverter.GetBytes(myUsedLong + myNbMacForFPGA - 1).Reverse().Select(b => b.ToString("X2"))).Substring(6);
-                }
-                else
-                {
-                    Mac2_1 = MacZero;
-                    Mac2_2 = MacZero;
-                }
-
-                myUsedLong += myNbMacForFPGA;
-
-                myMacStartUsed = String.Join(":", BitConverter.GetBytes(myUsedLong).Reverse().Select(b => b.ToString("X2"))).Substring(6);
-                myMacAvailable = GetNbMac(myEndLong, myUsedLong);
-
-                ExpectedMac = myNbMacForCPU_0 + myNbMacForCPU_1 + myNbMacForFPGA;
-
-                SaveMacFile(myMacStart, myMacEnd, myMacStartUsed, myNbMacForCPU_0, myNbMacForCPU_1, myNbMacForFPGA);
             }
-            mutex.ReleaseMutex();
+            finally
+            {
+                mutex.ReleaseMutex();
+            }
             return ExpectedMac;
         }
 
@@ -331,10 +336,14 @@ namespace DalveRia
                     initMacFile(initConf);
                 }
             }
-            catch
+            catch (Exception e)
             {
-                // Any read or parse failure, including a missing file, also writes the defaults.
-                initDefaultMacFile();
+                // A missing file or a parse failure also writes the defaults; an existing file
+                // that cannot be read now is kept, and RequestMac reads it again.
+                if (!File.Exists(myMacFileName) || !(e is IOException || e is UnauthorizedAccessException))
+                {
+                    initDefaultMacFile();
+                }
             }
         }
     }

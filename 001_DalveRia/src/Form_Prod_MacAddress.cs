@@ -87,14 +87,26 @@ namespace DalveRia
         /// </summary>
         private void ButtonMac_Generate_Click(object sender, EventArgs e)
         {
-            if (myAdmin == true)
+            // Read-only fields make the button a plain close, which keeps the used addresses.
+            if (myAdmin == true && textBox_Prod_Mac_Start.Enabled)
             {
-                // Convert.ToUInt64 throws on empty, non-digit or over-range text, so the three
-                // count boxes must hold base-10 digits when an admin clicks.
+                UInt64 cpu0, cpu1, fpga;
+                // A count box that is empty or not a number turns red and nothing is saved.
+                if (!(CheckCount(textBox_Prod_Mac_CPU0, out cpu0) & CheckCount(textBox_Prod_Mac_CPU1, out cpu1) & CheckCount(textBox_Prod_Mac_FPGA, out fpga)))
+                {
+                    return;
+                }
                 myMacClass.SaveMacFile(textBox_Prod_Mac_Start.Text, textBox_Prod_Mac_End.Text, textBox_Prod_Mac_Start.Text,
-                                    Convert.ToUInt64(textBox_Prod_Mac_CPU0.Text, 10), Convert.ToUInt64(textBox_Prod_Mac_CPU1.Text, 10), Convert.ToUInt64(textBox_Prod_Mac_FPGA.Text, 10));
+                                    cpu0, cpu1, fpga);
             }
             Close();
+        }
+
+        private bool CheckCount(TextBox tb, out UInt64 count)
+        {
+            bool valid = UInt64.TryParse(tb.Text, out count);
+            tb.ForeColor = valid ? System.Drawing.Color.Black : System.Drawing.Color.Red;
+            return valid;
         }
     }
 }

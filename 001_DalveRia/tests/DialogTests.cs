@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,6 +31,12 @@ namespace DalveRia.Tests
 
             Bench.Field<TextBox>(form, "textBox_Prod_Mac_Start").Text = "00:50:C2:00:01:00";
             Bench.Field<TextBox>(form, "textBox_Prod_Mac_End").Text = "00:50:C2:00:01:0F";
+            Bench.Field<TextBox>(form, "textBox_Prod_Mac_CPU0").Text = "";
+            Bench.Field<Button>(form, "buttonMac_Generate").PerformClick();
+            Assert.Equal(System.Drawing.Color.Red, Bench.Field<TextBox>(form, "textBox_Prod_Mac_CPU0").ForeColor);
+            Assert.True(form.Visible);
+            Assert.Equal(UsedUp, File.ReadAllText(Bench.Config + "mac_address"));
+
             Bench.Field<TextBox>(form, "textBox_Prod_Mac_CPU0").Text = "2";
             Assert.Equal("16", Bench.Field<TextBox>(form, "textBox_Prod_Mac_Total").Text);
             Bench.Field<Button>(form, "buttonMac_Generate").PerformClick();
@@ -39,6 +46,13 @@ namespace DalveRia.Tests
             Assert.Equal(new[] { "00:50:C2:00:01:00", "00:50:C2:00:01:01", "00:00:00:00:00:00", "00:50:C2:00:01:02" }, new[] { m01, m02, m11, m21 });
             Assert.Equal(3UL, prod.myMac.RequestMac(ref m01, ref m02, ref m11, ref m12, ref m21, ref m22));
             Assert.Equal("00:50:C2:00:01:03", m01);
+            Assert.Contains("StartUsed=00:50:C2:00:01:06;", File.ReadAllText(Bench.Config + "mac_address"));
+
+            // With a range available the button is a plain OK, which keeps the usage.
+            form = new Form_Prod_MacAddress();
+            form.InitializeTextBox(prod.myMac, prod.Admin);
+            form.Show();
+            Bench.Field<Button>(form, "buttonMac_Generate").PerformClick();
             Assert.Contains("StartUsed=00:50:C2:00:01:06;", File.ReadAllText(Bench.Config + "mac_address"));
             main.Close();
         }
@@ -54,6 +68,28 @@ namespace DalveRia.Tests
             string m01 = "", m02 = "", m11 = "", m12 = "", m21 = "", m22 = "";
             Assert.Equal(0UL, mac.RequestMac(ref m01, ref m02, ref m11, ref m12, ref m21, ref m22));
             Assert.Equal(UsedUp, File.ReadAllText(dir + "mac_address"));
+        }
+
+        [Fact]
+        public void MacFileThatCannotBeReadIsKeptAndFreesTheOtherStations()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dalveria_maclock") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "mac_address", SequenceTests.MacFile);
+            string m01 = "", m02 = "", m11 = "", m12 = "", m21 = "", m22 = "";
+            Class_Prod_MacAddress mac;
+            using (new FileStream(dir + "mac_address", FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                mac = new Class_Prod_MacAddress(dir, "mac_address");
+                Assert.Throws<IOException>(() => mac.RequestMac(ref m01, ref m02, ref m11, ref m12, ref m21, ref m22));
+            }
+            Assert.Equal(SequenceTests.MacFile, File.ReadAllText(dir + "mac_address"));
+
+            ulong taken = 0;
+            var otherStation = new Thread(() => taken = mac.RequestMac(ref m01, ref m02, ref m11, ref m12, ref m21, ref m22));
+            otherStation.Start();
+            Assert.True(otherStation.Join(5000));
+            Assert.Equal(2UL, taken);
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace DalveRia.Tests
     /// </summary>
     public class SequenceTests
     {
-        private const string MacFile = "MacAddress;Start=00:50:C2:00:00:10;End=00:50:C2:00:00:1F;StartUsed=00:50:C2:00:00:10;Cpu_0=1;Cpu_1=0;FPGA=1";
+        internal const string MacFile = "MacAddress;Start=00:50:C2:00:00:10;End=00:50:C2:00:00:1F;StartUsed=00:50:C2:00:00:10;Cpu_0=1;Cpu_1=0;FPGA=1";
 
         private static void WaitState(ClassProduction prod, STATION_STATE state)
         {
