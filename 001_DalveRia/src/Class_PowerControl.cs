@@ -49,8 +49,12 @@ namespace DalveRia
         }
         private void OpenCalamari(string PortName)
         {
-            // The port is opened once and kept open; a failed open leaves Calamari set to an
-            // unopened port.
+            // The port is opened once and kept open until another port is named; a failed open
+            // is dropped so the next call tries again.
+            if (Calamari != null && Calamari.PortName != PortName)
+            {
+                CloseCalamari();
+            }
             if (Calamari == null)
             {
                 try
@@ -68,6 +72,7 @@ namespace DalveRia
                 }
                 catch
                 {
+                    CloseCalamari();
                 }
             }
         }
@@ -93,6 +98,7 @@ namespace DalveRia
             }
             catch
             {
+                myParent.SetTextConsoleMessageQueue(0, "SendCalamariCommand() failed !!!");
             }
         }
 
@@ -149,6 +155,7 @@ namespace DalveRia
                 }
                 catch
                 {
+                    myParent.SetTextConsoleMessageQueue(0, "PowerRelay() failed !!!");
                 }
             }
         }

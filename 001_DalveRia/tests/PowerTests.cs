@@ -13,18 +13,23 @@ namespace DalveRia.Tests
         private const string MPowerState = "/tmp/mpower/";
 
         [Fact]
-        public void RelayCardGetsOnAndOffCommands()
+        public void RelayCardGetsOnAndOffCommandsOnTheCardItNames()
         {
-            using (var card = new BoardLink("COM30"))
-            {
-                Bench.Prepare();
-                MainUI main = Bench.Start();
-                Class_PowerControl power = Bench.Prod(main).myPowerControl;
+            Bench.Prepare();
+            MainUI main = Bench.Start();
+            Class_PowerControl power = Bench.Prod(main).myPowerControl;
+            // No card is there yet: the next switch opens the port again.
+            power.PowerRelay(Path.Combine(Path.GetTempPath(), "dalveria_pty", "COM30") + "-2", "1");
 
+            using (var card = new BoardLink("COM30"))
+            using (var other = new BoardLink("COM31"))
+            {
                 power.PowerRelay(card.ToolEnd + "-2", "1");
                 card.WaitFor(Encoding.ASCII.GetBytes("s201011"), "switch on");
                 power.PowerRelay(card.ToolEnd + "-2", "0");
                 card.WaitFor(Encoding.ASCII.GetBytes("s201011s211111"), "switch off");
+                power.PowerRelay(other.ToolEnd + "-1", "1");
+                other.WaitFor(Encoding.ASCII.GetBytes("s101011"), "switch on the other card");
                 main.Close();
             }
         }
