@@ -1544,11 +1544,16 @@ namespace DalveRia
                     {
                         // Runs of whitespace collapse to single spaces before splitting. The label
                         // needs at least four tokens before the tag: "A1 P2 B3 D4 ConfirmDock2"
-                        // gives serial A1, product P2 and "B3-D4". Fewer tokens throw
-                        // IndexOutOfRangeException here. Leading whitespace makes the first token
+                        // gives serial A1, product P2 and "B3-D4". Fewer than four tokens, tag
+                        // included, are no product label. Leading whitespace makes the first token
                         // empty.
                         String[] tempTextBuf = Regex.Replace(
                         myProd.myStation[stationId].textBox_Scan.Text, @"\s+", " ").Split(new Char[] { ' ' });
+                        if (tempTextBuf.Length < 4)
+                        {
+                            myProd.myStation[stationId].eventQueue.Add(EVENT_TRIGER.ERROR_PRODUCT);
+                            return;
+                        }
                         myProd.myStation[stationId].myScanSerialNumber = tempTextBuf[0];
                         myProd.myStation[stationId].myScanProductNumber = tempTextBuf[1];
                         myProd.myStation[stationId].myScanBOMRevisionAssemblyDate = tempTextBuf[2] + "-" + tempTextBuf[3];

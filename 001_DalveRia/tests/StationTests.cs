@@ -42,7 +42,7 @@ namespace DalveRia.Tests
         }
 
         [Fact]
-        public void ConfirmTagOfAnotherDockEndsInErrorDock()
+        public void ConfirmTagOfAnotherDockOrAShortLabelEndsInError()
         {
             Bench.Prepare();
             MainUI main = Bench.Start();
@@ -51,6 +51,12 @@ namespace DalveRia.Tests
             Bench.ScanBoard(main, prod, "SN0001 PN100 B01 2026", " ConfirmDock2");
             Bench.WaitState(prod, 1, STATION_STATE.E00_ERROR_STATE);
             Bench.WaitFor(() => Bench.StatisticText().Contains("Error ERROR_DOCK"), "ERROR_DOCK logged");
+
+            main.button_Prod_Finish1.PerformClick();
+            Bench.WaitState(prod, 1, STATION_STATE.S00_IDLE_STATE);
+            Bench.ScanBoard(main, prod, "SN0002");
+            Bench.WaitState(prod, 1, STATION_STATE.E00_ERROR_STATE);
+            Bench.WaitFor(() => Bench.StatisticText().Contains("Error ERROR_PRODUCT"), "ERROR_PRODUCT logged");
             main.Close();
         }
 
