@@ -205,11 +205,13 @@ namespace DalveRia
 
         /// <summary>
         /// Looks for a UART ID starting at any 0x04 byte; a partial ID at the end of a read is kept
-        /// and finished on the next call.
+        /// and finished on the next calls.
         /// </summary>
         public bool Compare_UART_ID(byte[] data, int len)
         {
             bool compRet = false;
+            // Only the len bytes read count; the buffer behind them is stale.
+            Array.Resize(ref data, len);
 
             if (uart_id_index == 0)
             {
@@ -218,10 +220,10 @@ namespace DalveRia
                     if (data[i] == 0x04)
                     {
                         // The whole 8-byte ID must fit in what remains of this read to be compared
-                        // now.
+                        // now. A match stays a match whatever later 0x04 bytes hold.
                         if (data.Length - i >= UART_ID_5728.Length)
                         {
-                            compRet = UART_ID_Compare(data, i);
+                            compRet |= UART_ID_Compare(data, i);
                         }
                         else
                         {
@@ -233,9 +235,8 @@ namespace DalveRia
             else
             {
                 uart_id_index = byteArraySave(data, 0, UART_buf, uart_id_index);
-                // UART_buf is 210 bytes long, so this branch always compares and resets after one
-                // more read.
-                if (UART_buf.Length >= UART_ID_5728.Length)
+                // Compares and resets once the whole 8-byte ID is in.
+                if (uart_id_index >= UART_ID_5728.Length)
                 {
                     uart_id_index = 0;
                     compRet = UART_ID_Compare(UART_buf, 0);

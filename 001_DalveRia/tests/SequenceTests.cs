@@ -24,7 +24,9 @@ namespace DalveRia.Tests
             Bench.ScanBoard(main, prod, "SN0001 PN100 B01 2026");
             WaitState(prod, STATION_STATE.S03_FIRST_SPL_LOAD_STATE);
             ClassUploadProtocole upload = prod.myStation[1].SerialPort.UploadProtocole;
-            Assert.True(main.TreatSplRequestMessage(upload, Board.UartId, Board.UartId.Length));
+            // The ROM's ASIC ID goes on after the UART id, and its later bytes may hold 0x04 too.
+            byte[] asicId = Board.UartId.Concat(new byte[] { 0x13, 0x02, 0x01, 0x00, 0x12, 0x15, 0x01, 0x04, 0x5A, 0x3C, 0x00, 0x9E, 0x21, 0x07, 0x44, 0x18 }).ToArray();
+            Assert.True(main.TreatSplRequestMessage(upload, asicId, asicId.Length));
             WaitState(prod, STATION_STATE.S04_FIRST_HWINFO_READ_STATE);
             return upload;
         }
@@ -157,7 +159,7 @@ namespace DalveRia.Tests
         }
 
         [Fact]
-        public void BadUartIdIsIgnoredAndSplitFrameIsDecoded()
+        public void BadUartIdIsIgnoredAndSplitIdAndFrameAreDecoded()
         {
             using (var link = new BoardLink("frames"))
             {
@@ -174,7 +176,17 @@ namespace DalveRia.Tests
                 Assert.True(prod.IfStateEqual(1, STATION_STATE.S03_FIRST_SPL_LOAD_STATE));
                 Assert.Empty(link.Received);
 
-                prod.ChangeState(1, STATION_STATE.S04_FIRST_HWINFO_READ_STATE);
+                // Read as ClassSerialPort reads, into a fresh 4096-byte buffer, the id cut in three.
+                int[] cuts = { 0, 2, 5, 8 };
+                bool booted = false;
+                for (int k = 0; k < 3; k++)
+                {
+                    byte[] read = new byte[4096];
+                    Array.Copy(Board.UartId, cuts[k], read, 0, cuts[k + 1] - cuts[k]);
+                    booted = main.TreatSplRequestMessage(upload, read, cuts[k + 1] - cuts[k]);
+                }
+                Assert.True(booted);
+                WaitState(prod, STATION_STATE.S04_FIRST_HWINFO_READ_STATE);
                 // 13 payload bytes: the size field starts with 0x0D, the byte that escapes 0x0A.
                 byte[] frame = Board.Frame(true, "HWGQ", "SER=S1;ENH=1;");
                 main.TreatIncomingDataFromTarget(upload, frame.Take(8).ToArray(), 8);
