@@ -79,9 +79,13 @@ namespace DalveRia
             {
                 if (_serialPort != null)
                 {
-                    _serialPort.DiscardInBuffer();
-                    _serialPort.DiscardOutBuffer();
-                    _serialPort.BaseStream.Flush();
+                    // A port whose Open failed has no buffers to discard, but is still disposed.
+                    if (_serialPort.IsOpen)
+                    {
+                        _serialPort.DiscardInBuffer();
+                        _serialPort.DiscardOutBuffer();
+                        _serialPort.BaseStream.Flush();
+                    }
 
                     // Must mirror the choice made in OpenPort; detaching the other handler would
                     // leave the real one attached.
@@ -143,7 +147,7 @@ namespace DalveRia
                 }
 
                 // If Open throws, _serialPort stays non-null but closed, and the next ClosePort
-                // will throw into its catch.
+                // disposes it.
                 _serialPort.Open();
 
                 return true;

@@ -270,63 +270,69 @@ namespace DalveRia
         public void SendFile(String fileName, bool sendAck, int stationNb)
         {
             FileStream fs = File.OpenRead(fileName);
-            // Compute the percentage
-            UInt32 fileLen = (UInt32)fs.Length;
-            // Progress step is 1/20 of the file, at least one byte.
-            UInt32 percent = Math.Max(fileLen / 20, 1);
-            UInt32 curPercent = 0;
+            try
+            {
+                // Compute the percentage
+                UInt32 fileLen = (UInt32)fs.Length;
+                // Progress step is 1/20 of the file, at least one byte.
+                UInt32 percent = Math.Max(fileLen / 20, 1);
+                UInt32 curPercent = 0;
 
-            if (sendAck)
-            {
-                Thread.Sleep(500);
-                // Example: a 0x12345 byte file puts 45 23 01 00 into bytes 6..9.
-                BitConverter.GetBytes(fileLen).CopyTo(FileResponseMessage, 6);// filesize header len
-                UartSerial._serialPort_Send(FileResponseMessage, FileResponseMessage.Length);// send filesize header
-            }
-            else
-            {
-                // Without the ack frame only the 4-byte length is sent.
-                UartSerial.SendHostData(BitConverter.GetBytes(fileLen));
-            }
-            UartSerial.FlushSerialPort();
-
-            Thread.Sleep(500);
-            byte[] block = new byte[BlockSize];
-            int sentLen;
-            int offset = 0;
-            int blockSize = BlockSize;
-            do
-            {
-                // The last block is shortened so no more than fileLen bytes are requested.
-                if ((fileLen - offset) > BlockSize)
+                if (sendAck)
                 {
-                    blockSize = BlockSize;
+                    Thread.Sleep(500);
+                    // Example: a 0x12345 byte file puts 45 23 01 00 into bytes 6..9.
+                    BitConverter.GetBytes(fileLen).CopyTo(FileResponseMessage, 6);// filesize header len
+                    UartSerial._serialPort_Send(FileResponseMessage, FileResponseMessage.Length);// send filesize header
                 }
                 else
                 {
-                    blockSize = (int)(fileLen - offset);
+                    // Without the ack frame only the 4-byte length is sent.
+                    UartSerial.SendHostData(BitConverter.GetBytes(fileLen));
                 }
+                UartSerial.FlushSerialPort();
 
-                sentLen = fs.Read(block, 0, blockSize);// max block size
-                offset += sentLen;
-
-                if (sentLen > 0)
+                Thread.Sleep(500);
+                byte[] block = new byte[BlockSize];
+                int sentLen;
+                int offset = 0;
+                int blockSize = BlockSize;
+                do
                 {
-                    // Raises by at most one step per block, so the displayed percentage can lag
-                    // behind the real progress.
-                    if ((offset / percent) > curPercent)
+                    // The last block is shortened so no more than fileLen bytes are requested.
+                    if ((fileLen - offset) > BlockSize)
                     {
-                        curPercent++;
-                        myMainUi.SetTextBoxProd_Scan(stationNb, false, "Loading " + fileName + " - " + (curPercent * 5) + "% ");
+                        blockSize = BlockSize;
                     }
-                    UartSerial._serialPort_Send(block, sentLen);
-                    UartSerial.FlushSerialPort();
-                }
-            }
-            while (sentLen > 0);// sent complete when sentLen returns 0
+                    else
+                    {
+                        blockSize = (int)(fileLen - offset);
+                    }
 
-            Thread.Sleep(100);
-            fs.Close(); //ubl or uboot uart upload, image file is closed
+                    sentLen = fs.Read(block, 0, blockSize);// max block size
+                    offset += sentLen;
+
+                    if (sentLen > 0)
+                    {
+                        // Raises by at most one step per block, so the displayed percentage can lag
+                        // behind the real progress.
+                        if ((offset / percent) > curPercent)
+                        {
+                            curPercent++;
+                            myMainUi.SetTextBoxProd_Scan(stationNb, false, "Loading " + fileName + " - " + (curPercent * 5) + "% ");
+                        }
+                        UartSerial._serialPort_Send(block, sentLen);
+                        UartSerial.FlushSerialPort();
+                    }
+                }
+                while (sentLen > 0);// sent complete when sentLen returns 0
+
+                Thread.Sleep(100);
+            }
+            finally
+            {
+                fs.Close(); //ubl or uboot uart upload, image file is closed
+            }
         }
     }
 }
