@@ -278,13 +278,14 @@ namespace DalveRia
                 if(saveFileDialog1.FileName != "")
                 {
                     string MyFile = saveFileDialog1.FileName;
-                    // Any exception from saving is ignored and the dialog stays open.
+                    // A failed save is reported and the dialog stays open.
                     try
                     {
                         myParent.SaveProductionConfigFile(MyFile, this);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show("Configuration not saved: " + ex.Message);
                     }
                 }
             }

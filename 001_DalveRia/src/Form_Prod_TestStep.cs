@@ -174,8 +174,9 @@ namespace DalveRia
                     }
                     myTestStep.SaveTestStepFile(path);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Test steps not saved: " + ex.Message);
                 }
             }
 
