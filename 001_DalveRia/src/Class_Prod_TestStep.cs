@@ -68,15 +68,15 @@ namespace DalveRia
 
         /// <summary>
         /// Output has the form "TestStepVersion1;desc0;timeout0;...;desc21;timeout21". A ';' inside
-        /// a description adds a field, and the file is then reset to defaults on the next load.
+        /// a description or timeout is written as ',' so that it adds no field.
         /// </summary>
         public void SaveTestStepFile(string filename)
         {
             String str = TestStepHeader;
             for (int step = 0; step < MAX_STEP; step++)
             {
-                str = str + ';' + myTestStep[step].Description;
-                str = str + ';' + myTestStep[step].Timeout.ToString();
+                str = str + ';' + myTestStep[step].Description.Replace(';', ',');
+                str = str + ';' + myTestStep[step].Timeout.ToString().Replace(';', ',');
             }
             FileStream outfile = new FileStream(filename, FileMode.Create, FileAccess.Write);
             StreamWriter writer = new StreamWriter(outfile);
