@@ -497,10 +497,10 @@ namespace DalveRia
                     new Char[] { ';' }
                     );
 
-                // The file must split into exactly 24 fields (END_INIT_PROD_FILE_IDX). Any other
-                // count, for example 25 from a trailing ';', leaves all settings unchanged without
-                // an error. The DHCP check field at index 5 is never read.
-                if (initConfTextBuf.Length == 24)
+                // The file must split into at least 24 fields (END_INIT_PROD_FILE_IDX), so a
+                // trailing ';' is read too. Fewer fields leave all settings unchanged without an
+                // error. The DHCP check field at index 5 is never read.
+                if (initConfTextBuf.Length >= 24)
                 {
 
                     myProd.ProductionNumber = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_PROD_NUMBER];
@@ -1376,7 +1376,7 @@ namespace DalveRia
 
         public void RetrieveProductionConfigFile(string configStr)
         {
-            // If the text does not have 24 fields, myProd is unchanged and the form is refilled
+            // If the text has fewer than 24 fields, myProd is unchanged and the form is refilled
             // with the current values.
             ReadInitProdFile(configStr);
             if (myProd.ProdConfig != null)
