@@ -11,7 +11,7 @@ namespace Terminal.Tests
     public class ProxyTests
     {
         /// <summary>A SOCKS4 server on loopback that keeps the request and answers with the status.</summary>
-        private static byte[] Negotiate(byte status, string user)
+        private static byte[] Negotiate(byte status, string user, int replyLength = 8)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -24,7 +24,7 @@ namespace Terminal.Tests
                     int read = 0;
                     while (read < request.Length)
                         read += s.Read(request, read, request.Length - read);
-                    s.Write(new byte[] { 0, status, 0, 0, 0, 0, 0, 0 }, 0, 8);
+                    s.Write(new byte[] { 0, status, 0, 0, 0, 0, 0, 0 }, 0, replyLength);
                     return request;
                 }
             });
@@ -57,6 +57,8 @@ namespace Terminal.Tests
         {
             var e = Assert.Throws<ProtocolException>(() => Negotiate(91, ""));
             Assert.Equal(strings.Socks4RequestFailed, e.Message);
+            Assert.Throws<ProtocolException>(() => Negotiate(95, ""));
+            Assert.Throws<ProtocolException>(() => Negotiate(90, "", 2));
         }
 
         [Fact]
@@ -65,6 +67,7 @@ namespace Terminal.Tests
             var mapper = new NationalCharsetMapper();
             Assert.Equal('\u00C4', mapper.Character(NationalCharSet.German, '['));
             Assert.Equal('\u00F9', mapper.Character(NationalCharSet.Swiss, '#'));
+            Assert.Equal("\u00F6\u00E5", new string(new[] { mapper.Character(NationalCharSet.Finnish, '|'), mapper.Character(NationalCharSet.Finnish, '}') }));
             Assert.Equal('[', mapper.Character(NationalCharSet.US, '['));
             Assert.Equal('A', mapper.Character(NationalCharSet.German, 'A'));
         }

@@ -307,8 +307,8 @@ namespace Terminal.Internal {
             m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x5E, 0xDC));
             m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x60, 0xE9));
             m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x7B, 0xE4));
-            m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x7C, 0xF9));
-            m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x7D, 0xE8));
+            m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x7C, 0xF6));
+            m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x7D, 0xE5));
             m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.Finnish, 0x7E, 0xFC));
             m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.French, 0x23, 0xA3));
             m_NationalCharacterTable.Add(new CharReplacement(NationalCharSet.French, 0x40, 0xE0));

@@ -59,9 +59,10 @@ namespace Terminal.Internal {
             stream.Write(request, 0, request.Length);
 
             byte[] reply = new byte[8];
-            ReadFully(stream, reply);
-            // Byte 1 of the 8-byte reply holds the status, and 90 means granted. If the reply was
-            // short, this byte may be 0 and falls through to default.
+            // A reply cut short means the proxy closed the link, whatever its status byte says.
+            if (ReadFully(stream, reply) < reply.Length)
+                throw new ProtocolException(strings.Socks4RequestFailed);
+            // Byte 1 of the 8-byte reply holds the status, and 90 means granted.
             switch (reply[1]) {
                 case 90:
                     return;
@@ -77,7 +78,7 @@ namespace Terminal.Internal {
                     while (stream.ReadByte() != -1) { }
                     throw new ProtocolException(strings.Socks4IdInvalid);
                 default:
-                    return;
+                    throw new ProtocolException(strings.Socks4RequestFailed);
             }
         }
     }

@@ -1,6 +1,7 @@
 namespace Terminal.Internal {
     /// <summary>
-    /// Messages for the SOCKS4 reply codes 91, 92 and 93.
+    /// Messages for the SOCKS4 reply codes 91, 92 and 93; the first also stands for a short reply
+    /// or an unknown code.
     /// </summary>
     static class strings {
         public const string Socks4RequestFailed = "SOCKS4 proxy: request rejected or failed.";
