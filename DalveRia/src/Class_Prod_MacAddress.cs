@@ -118,10 +118,8 @@ namespace DalveRia
 
         public UInt64 CheckMacAvailable(string MacStrStart, string MacStrEnd)
         {
-            UInt64 Start;
-            UInt64 End;
-            Start = CheckMac(MacStrStart);
-            End = CheckMac(MacStrEnd);
+            UInt64 Start = CheckMac(MacStrStart);
+            UInt64 End = CheckMac(MacStrEnd);
 
             // 0 means a malformed address, so a range starting at all zeros is treated as invalid
             // too.
@@ -137,10 +135,8 @@ namespace DalveRia
             {
                 return 0;
             }
-            UInt64 Gap;
             // Inclusive count: start ...:00 to end ...:0F gives 16.
-            Gap = End - Start + 1;
-            return Gap;
+            return End - Start + 1;
         }
 
         /// <summary>
@@ -206,8 +202,7 @@ namespace DalveRia
         /// </summary>
         public UInt64 RequestMac(ref string Mac0_1, ref string Mac0_2, ref string Mac1_1, ref string Mac1_2, ref string Mac2_1, ref string Mac2_2)
         {
-            UInt64 ExpectedMac;
-            ExpectedMac = 0;
+            UInt64 ExpectedMac = 0;
             mutex.WaitOne();
             try
             {
@@ -284,9 +279,7 @@ namespace DalveRia
         /// </summary>
         private void initMacFile(string initConf)
         {
-            string[] aConf = null;
-
-            aConf = initConf.Split(';');
+            string[] aConf = initConf.Split(';');
             myMacStart = aConf[(int)MAC_INDEX.START_INDEX].Replace("Start=", "");
             myMacEnd = aConf[(int)MAC_INDEX.END_INDEX].Replace("End=", "");
             myMacStartUsed = aConf[(int)MAC_INDEX.START_USED_INDEX].Replace("StartUsed=", "");
@@ -323,8 +316,7 @@ namespace DalveRia
                 initConf = macFileStream.ReadToEnd();
                 macFileStream.Close();
 
-                string[] aConf = null;
-                aConf = initConf.Split(';');
+                string[] aConf = initConf.Split(';');
                 // A wrong header or field count resets the file to the all-zero defaults, losing
                 // the stored range.
                 if ((aConf[(int)MAC_INDEX.HEADER_INDEX] != MacHeader) || (aConf.Length != (int)MAC_INDEX.LAST_INDEX))

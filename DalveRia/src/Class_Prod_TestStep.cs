@@ -76,7 +76,7 @@ namespace DalveRia
             for (int step = 0; step < MAX_STEP; step++)
             {
                 str = str + ';' + myTestStep[step].Description.Replace(';', ',');
-                str = str + ';' + myTestStep[step].Timeout.ToString().Replace(';', ',');
+                str = str + ';' + myTestStep[step].Timeout.Replace(';', ',');
             }
             FileStream outfile = new FileStream(filename, FileMode.Create, FileAccess.Write);
             StreamWriter writer = new StreamWriter(outfile);
@@ -107,9 +107,8 @@ namespace DalveRia
         {
             int i;
             int j;
-            string[] configs = null;
-            configs = initConf.Split(';');
-            if (configs[(int)0] != TestStepHeader)
+            string[] configs = initConf.Split(';');
+            if (configs[0] != TestStepHeader)
                 return;
             if (configs.Length != NUMBER_OF_FILE_ARRAY)
                 return;
@@ -136,9 +135,8 @@ namespace DalveRia
                 StreamReader reader = new StreamReader(file);
                 str = reader.ReadToEnd();
                 reader.Close();
-                String[] strConf = null;
-                strConf = str.Split(';');
-                if (strConf[(int)0] != TestStepHeader)
+                String[] strConf = str.Split(';');
+                if (strConf[0] != TestStepHeader)
                 {
                     initDefaultTestStepFile();
                     return;

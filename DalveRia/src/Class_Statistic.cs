@@ -52,8 +52,6 @@ namespace DalveRia
             if (record.Contains(myProductNumber) == false)
                 return 0;
 
-            String[] words = Regex.Replace(record, @"\s+", " ").Split(' ');
-
             StringReader lineStrReader = new StringReader(record);
             for (int i = 0; i < 3; i++)
             {
@@ -96,41 +94,38 @@ namespace DalveRia
                     sr.Close();
                     if (search.Contains(serialSearch))
                     {
-                        if (search.Contains(serialSearch))
+                        string Operator = "";
+                        string swVersion = "";
+                        string C2L3Version = "";
+                        GetHeader(search, ref Operator, ref swVersion, ref C2L3Version);
+                        StringReader lineStrReader = new StringReader(search);
+                        while (true)
                         {
-                            string Operator = "";
-                            string swVersion = "";
-                            string C2L3Version = "";
-                            GetHeader(search, ref Operator, ref swVersion, ref C2L3Version);
-                            StringReader lineStrReader = new StringReader(search);
-                            while (true)
+                            try
                             {
-                                try
-                                {
-                                    string currentLine = lineStrReader.ReadLine();
-                                    if (currentLine == null)
-                                        break;
-
-                                    if (currentLine.Contains(serialSearch))
-                                    {
-                                        output += Operator + Environment.NewLine;
-                                        output += C2L3Version + Environment.NewLine;
-                                        output += swVersion + Environment.NewLine;
-                                        // If EndString is never found, ReadLine returns null and
-                                        // Contains throws. The catch then ends the scan of this
-                                        // file, keeping the output gathered so far.
-                                        while (currentLine.Contains(EndString) == false)
-                                        {
-                                            output += currentLine + Environment.NewLine;
-                                            currentLine = lineStrReader.ReadLine();
-                                        }
-                                        output += EndString + Environment.NewLine;
-                                    }
-                                }
-                                catch
-                                {
+                                string currentLine = lineStrReader.ReadLine();
+                                if (currentLine == null)
                                     break;
+
+                                if (currentLine.Contains(serialSearch))
+                                {
+                                    output += Operator + Environment.NewLine;
+                                    output += C2L3Version + Environment.NewLine;
+                                    output += swVersion + Environment.NewLine;
+                                    // If EndString is never found, ReadLine returns null and
+                                    // Contains throws. The catch then ends the scan of this
+                                    // file, keeping the output gathered so far.
+                                    while (currentLine.Contains(EndString) == false)
+                                    {
+                                        output += currentLine + Environment.NewLine;
+                                        currentLine = lineStrReader.ReadLine();
+                                    }
+                                    output += EndString + Environment.NewLine;
                                 }
+                            }
+                            catch
+                            {
+                                break;
                             }
                         }
                     }
@@ -296,8 +291,7 @@ namespace DalveRia
         {
             FileStream file = new FileStream(this.FullFileName, FileMode.Open, FileAccess.Read);
             StreamReader sr = new StreamReader(file);
-            string search;
-            search = sr.ReadToEnd();
+            string search = sr.ReadToEnd();
             sr.Close();
 
             if (inputString.Contains(myProductNumber))

@@ -472,11 +472,10 @@ namespace DalveRia
 
             try
             {
-                Process[] getDHCP;
                 // Starts the DHCP server only when no process with that name is running, so a
                 // second instance of this tool does not start another one. Failures are only
                 // logged to the console.
-                getDHCP = Process.GetProcessesByName("dhcpsrv");
+                Process[] getDHCP = Process.GetProcessesByName("dhcpsrv");
                 if (getDHCP.Length == 0)
                 {
                     Process.Start(@"C:\dhcpsrv2.5.2\dhcpsrv.exe");
@@ -492,8 +491,7 @@ namespace DalveRia
         {
             try
             {
-                string[] initConfTextBuf = null;
-                initConfTextBuf = initConf.Split(
+                string[] initConfTextBuf = initConf.Split(
                     new Char[] { ';' }
                     );
 
@@ -603,8 +601,7 @@ namespace DalveRia
         /// </summary>
         public void ExtractHwInfo(ref HW_INFO_STR hwInfo, string hwInfoStr)
         {
-            string[] hwInfoStrBuf = null;
-            hwInfoStrBuf = hwInfoStr.Split(
+            string[] hwInfoStrBuf = hwInfoStr.Split(
                 new Char[] { ';' }
                 );
 
