@@ -90,8 +90,8 @@ namespace DalveRia
         const byte ASCII_CTRL_C = 0x03;
         const byte ASCII_BEL = 0x07;
         const byte ASCII_BACKSPACE = 0x08;
-        const byte ASCII_CR = 0x0a;
-        const byte ASCII_LF = 0x0d;
+        const byte ASCII_LF = 0x0a;
+        const byte ASCII_CR = 0x0d;
         const byte ASCII_ESC = 0x1b;
 
 
@@ -498,7 +498,7 @@ namespace DalveRia
                 // The file must split into at least 24 fields (END_INIT_PROD_FILE_IDX), so a
                 // trailing ';' is read too. Fewer fields leave all settings unchanged without an
                 // error. The DHCP check field at index 5 is never read.
-                if (initConfTextBuf.Length >= 24)
+                if (initConfTextBuf.Length >= (int)ENUM_INIT_PROD_FILE_INDEX.END_INIT_PROD_FILE_IDX)
                 {
 
                     myProd.ProductionNumber = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_PROD_NUMBER];
@@ -514,11 +514,10 @@ namespace DalveRia
                         myProd.mPowerIpAddress = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_M_POWER_IP_IDX];
                     }
 
-                    // TargetIp index 1 to 4 matches STATION1 to STATION4.
-                    myProd.TargetIp[1] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_1_IDX];
-                    myProd.TargetIp[2] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_2_IDX];
-                    myProd.TargetIp[3] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_3_IDX];
-                    myProd.TargetIp[4] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_4_IDX];
+                    myProd.TargetIp[STATION1] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_1_IDX];
+                    myProd.TargetIp[STATION2] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_2_IDX];
+                    myProd.TargetIp[STATION3] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_3_IDX];
+                    myProd.TargetIp[STATION4] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_TARGET_IP_4_IDX];
 
                     myProd.Powers[STATION1] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_POWER_PORT_1_IDX];
                     myProd.Powers[STATION2] = initConfTextBuf[(int)ENUM_INIT_PROD_FILE_INDEX.PROD_POWER_PORT_2_IDX];
@@ -560,10 +559,10 @@ namespace DalveRia
                      + myProd.mPowerIpAddress + ";"
                      + "False" + ";"
 
-                     + myProd.TargetIp[1] + ";"
-                     + myProd.TargetIp[2] + ";"
-                     + myProd.TargetIp[3] + ";"
-                     + myProd.TargetIp[4] + ";"
+                     + myProd.TargetIp[STATION1] + ";"
+                     + myProd.TargetIp[STATION2] + ";"
+                     + myProd.TargetIp[STATION3] + ";"
+                     + myProd.TargetIp[STATION4] + ";"
 
                         + myProd.Powers[STATION1] + ";"
                         + myProd.Powers[STATION2] + ";"
@@ -1054,7 +1053,7 @@ namespace DalveRia
                     UploadProtocole.CommandSize += (uint)data << UploadProtocole.Shift;
                     UploadProtocole.Shift += 8;
                 }
-                else if (data == 0xa)
+                else if (data == ASCII_LF)
                 {
                     UploadProtocole.ByteStuf = 0;
                     UploadProtocole.CommandSize += (uint)data << UploadProtocole.Shift;
@@ -1063,7 +1062,7 @@ namespace DalveRia
                 else
                 {
                     UploadProtocole.ByteStuf = 0;
-                    UploadProtocole.CommandSize += (uint)0xd << UploadProtocole.Shift;
+                    UploadProtocole.CommandSize += (uint)CariageReturn << UploadProtocole.Shift;
                     UploadProtocole.Shift += 8;
                     UploadProtocole.CommandSize += (uint)data << UploadProtocole.Shift;
                     UploadProtocole.Shift += 8;
@@ -1316,7 +1315,7 @@ namespace DalveRia
         int SearchForDockStationSelect(String inText)
         {
             int index = 0;
-            for (int i = 1; i <= 4; i++)
+            for (int i = STATION1; i <= STATION4; i++)
             {
                 if (DOCK_NB_SELECT[i] == inText)
                 {
@@ -1335,7 +1334,7 @@ namespace DalveRia
         int SearchForContainDockStationConfirm(String inText)
         {
             int index = 0;
-            for (int i = 1; i <= 4; i++)
+            for (int i = STATION1; i <= STATION4; i++)
             {
                 if (inText.Contains(DOCK_NB_CONFIRM[i]) == true)
                 {
@@ -1349,7 +1348,7 @@ namespace DalveRia
         int SearchForDockStationConfirm(String inText)
         {
             int index = 0;
-            for (int i = 1; i <= 4; i++)
+            for (int i = STATION1; i <= STATION4; i++)
             {
                 if (inText == DOCK_NB_CONFIRM[i])
                 {
@@ -1507,7 +1506,7 @@ namespace DalveRia
                 {
                     // Only one station may be waiting for a serial scan. Selecting a dock returns
                     // any station still in S01 to idle before the chosen one is started.
-                    for (int i = 1; i <= 4; i++)
+                    for (int i = STATION1; i <= STATION4; i++)
                     {
                         if (myProd.IfStateEqual(i, STATION_STATE.S01_WAIT_FOR_SERIAL_SCAN_STATE))
                         {
