@@ -6,10 +6,10 @@ using Xunit;
 namespace DalveRia.Tests
 {
     /// <summary>
-    /// Each test fails on the fault it is named after; the statistics search and the saved
-    /// production number are checked with their dialogs (DialogTests).
+    /// Edge cases of the statistics log, the file upload and the MAC check; the statistics search
+    /// and the saved production number are checked with their dialogs (DialogTests).
     /// </summary>
-    public class FaultTests
+    public class EdgeCaseTests
     {
         private static Class_Statistic NewStatistic()
         {
