@@ -20,7 +20,7 @@ namespace DalveRia
         private static Mutex mutex = new Mutex(); //MUTEX
 
         /// <summary>
-        /// Unused in the code shown.
+        /// Unused.
         /// </summary>
         private const string MAC_NULL = "00:00:00:00:00:00";
 

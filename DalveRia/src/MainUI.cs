@@ -1165,7 +1165,7 @@ namespace DalveRia
         public void TreatIncomingDataFromTarget(ClassUploadProtocole UploadProtocole, byte[] data, int len)
         {
             int index;
-            string TerminalBehavior = string.Empty;
+            string TerminalText = string.Empty;
             this.SetTextConsoleMessageQueue(UploadProtocole.myStationId, "TreatIncomingDataFromTarget --> " + len + " bytes");
             for (index = 0; index < len; index++)
             {
@@ -1178,16 +1178,16 @@ namespace DalveRia
                     // The text buffer is local to this call. Text reaches the debug log only when
                     // a start byte follows it in the same chunk; text after the last start byte is
                     // dropped when the call returns.
-                    if (TerminalBehavior.Length > 0)
+                    if (TerminalText.Length > 0)
                     {
-                        this.SetTextConsoleMessageQueue(UploadProtocole.myStationId, "TreatIncomingDataFromTarget --> " + TerminalBehavior);
-                        TerminalBehavior = string.Empty;
+                        this.SetTextConsoleMessageQueue(UploadProtocole.myStationId, "TreatIncomingDataFromTarget --> " + TerminalText);
+                        TerminalText = string.Empty;
                     }
                     TreatStartOfDalroViaProtocol(UploadProtocole);
                 }
                 else if ((data[index] != ASCII_BEL) && (data[index] != ASCII_BACKSPACE) && (data[index] != ASCII_ESC))
                 {
-                    TerminalBehavior += ((char)data[index]).ToString();
+                    TerminalText += ((char)data[index]).ToString();
                 }
             }
         }
