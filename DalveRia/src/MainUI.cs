@@ -1023,7 +1023,7 @@ namespace DalveRia
             }
             else
             {
-                UploadProtocole.RxCommand += (uint)data;
+                UploadProtocole.RxCommand += data;
                 UploadProtocole.CommandState = ENUM_COMMAND_STATE.CMD_STATE_COMMAND_RX;
             }
         }
@@ -1082,7 +1082,7 @@ namespace DalveRia
         {
             if (UploadProtocole.RxProtocolIndex < UploadProtocole.CommandSize)
             {
-                UploadProtocole.CommandString += ((char)data).ToString();
+                UploadProtocole.CommandString += (char)data;
                 UploadProtocole.RxProtocolIndex++;
             }
             else
@@ -1187,7 +1187,7 @@ namespace DalveRia
                 }
                 else if ((data[index] != ASCII_BEL) && (data[index] != ASCII_BACKSPACE) && (data[index] != ASCII_ESC))
                 {
-                    TerminalText += ((char)data[index]).ToString();
+                    TerminalText += (char)data[index];
                 }
             }
         }
