@@ -147,8 +147,8 @@ namespace DalveRia
         {
             UInt64 macLong = 0;
             string NewMacStr = MacStr.Replace(" ", "");
-            Regex MacFormat32 = new Regex(@"^([0-9a-fA-F]{2}[:-]){5}([0-9a-fA-F]{2})$");
-            if (MacFormat32.IsMatch(NewMacStr))
+            Regex MacFormat = new Regex(@"^([0-9a-fA-F]{2}[:-]){5}([0-9a-fA-F]{2})$");
+            if (MacFormat.IsMatch(NewMacStr))
             {
                 NewMacStr = NewMacStr.Replace(":", "").Replace("-", "");
                 macLong = Convert.ToUInt64(NewMacStr, 16);
