@@ -79,6 +79,14 @@ namespace DalveRia.Tests
             answer.Start();
             MainUI main = new MainUI();
             answer.Dispose();
+            // Each station's worker waits on its queue for good, on a pool thread; Mono adds pool
+            // threads only one each half second, so the workers of closed windows would keep the
+            // next window's workers waiting. Completing a closed window's queues ends them.
+            main.FormClosed += (s, e) =>
+            {
+                foreach (Class_Prod_Station station in Prod(main).myStation)
+                    station.eventQueue.CompleteAdding();
+            };
             main.Show();
             Pump(200);
             return main;
