@@ -115,12 +115,9 @@ namespace DalveRia
             // throw here.
             if (Port.Contains("COM"))
             {
-                String[] splitPort;
-                String calamariPortName;
-                int calamariPortNumber;
-                splitPort = Port.Split('-');
-                calamariPortName = splitPort[0];
-                calamariPortNumber = Convert.ToInt32(splitPort[1]);
+                String[] splitPort = Port.Split('-');
+                String calamariPortName = splitPort[0];
+                int calamariPortNumber = Convert.ToInt32(splitPort[1]);
                 mutex.WaitOne();
                 OpenCalamari(calamariPortName);
                 SendCalamariCommand(calamariPortNumber, Enable);
