@@ -210,8 +210,9 @@ namespace DalveRia
                 // mode.
                 InitializeTestStepTextBox(true);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Default test steps not loaded: " + ex.Message);
             }
         }
         private const string Default_Filename = "default_teststep.tst";
