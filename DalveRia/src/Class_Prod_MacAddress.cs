@@ -283,12 +283,9 @@ namespace DalveRia
             myMacStart = aConf[(int)MAC_INDEX.START_INDEX].Replace("Start=", "");
             myMacEnd = aConf[(int)MAC_INDEX.END_INDEX].Replace("End=", "");
             myMacStartUsed = aConf[(int)MAC_INDEX.START_USED_INDEX].Replace("StartUsed=", "");
-            string tmpStr = aConf[(int)MAC_INDEX.CPU_0_INDEX].Replace("Cpu_0=", "");
-            myNbMacForCPU_0 = Convert.ToUInt64(tmpStr, 10);
-            tmpStr = aConf[(int)MAC_INDEX.CPU_1_INDEX].Replace("Cpu_1=", "");
-            myNbMacForCPU_1 = Convert.ToUInt64(tmpStr, 10);
-            tmpStr = aConf[(int)MAC_INDEX.FPGA_INDEX].Replace("FPGA=", "");
-            myNbMacForFPGA = Convert.ToUInt64(tmpStr, 10);
+            myNbMacForCPU_0 = Convert.ToUInt64(aConf[(int)MAC_INDEX.CPU_0_INDEX].Replace("Cpu_0=", ""), 10);
+            myNbMacForCPU_1 = Convert.ToUInt64(aConf[(int)MAC_INDEX.CPU_1_INDEX].Replace("Cpu_1=", ""), 10);
+            myNbMacForFPGA = Convert.ToUInt64(aConf[(int)MAC_INDEX.FPGA_INDEX].Replace("FPGA=", ""), 10);
 
             myStartLong = CheckMac(myMacStart);
             myEndLong = CheckMac(myMacEnd);
@@ -307,13 +304,12 @@ namespace DalveRia
         {
             myMacPathName = path;
             myMacFileName = path + MacFileName;
-            string initConf = "";
 
             try
             {
                 Directory.CreateDirectory(myMacPathName);
                 StreamReader macFileStream = new StreamReader(new FileStream(myMacFileName, FileMode.Open, FileAccess.Read));
-                initConf = macFileStream.ReadToEnd();
+                string initConf = macFileStream.ReadToEnd();
                 macFileStream.Close();
 
                 string[] aConf = initConf.Split(';');

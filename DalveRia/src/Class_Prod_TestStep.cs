@@ -127,13 +127,12 @@ namespace DalveRia
         {
             try
             {
-                string str;
                 // The directory is created before opening so the default save in the catch path
                 // can succeed.
                 Directory.CreateDirectory(myPathName);
                 FileStream file = new FileStream(FileName, FileMode.Open, FileAccess.Read);
                 StreamReader reader = new StreamReader(file);
-                str = reader.ReadToEnd();
+                string str = reader.ReadToEnd();
                 reader.Close();
                 String[] strConf = str.Split(';');
                 if (strConf[0] != TestStepHeader)

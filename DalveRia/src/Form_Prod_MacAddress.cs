@@ -55,7 +55,6 @@ namespace DalveRia
         private void TextBox_Prod_Mac_TextChanged(object sender, EventArgs e)
         {
             TextBox tb = (TextBox)sender;
-            ulong result = 0;
 
             // Only the edited box is checked by CheckMac. The other box is not rechecked before
             // the range is computed from both.
@@ -67,7 +66,7 @@ namespace DalveRia
             else
             {
                 tb.ForeColor = System.Drawing.Color.Black;
-                result = myMacClass.CheckMacAvailable(textBox_Prod_Mac_Start.Text, textBox_Prod_Mac_End.Text);
+                ulong result = myMacClass.CheckMacAvailable(textBox_Prod_Mac_Start.Text, textBox_Prod_Mac_End.Text);
                 // A zero count shows Total as 0 and blocks saving until an edit gives a count.
                 if (result > 0)
                 {
