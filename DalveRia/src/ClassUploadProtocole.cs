@@ -275,8 +275,8 @@ namespace DalveRia
                 // Compute the percentage
                 UInt32 fileLen = (UInt32)fs.Length;
                 // Progress step is 1/20 of the file, at least one byte.
-                UInt32 percent = Math.Max(fileLen / 20, 1);
-                UInt32 curPercent = 0;
+                UInt32 stepBytes = Math.Max(fileLen / 20, 1);
+                UInt32 stepsShown = 0;
 
                 if (sendAck)
                 {
@@ -316,10 +316,10 @@ namespace DalveRia
                     {
                         // Raises by at most one step per block, so the displayed percentage can lag
                         // behind the real progress.
-                        if ((offset / percent) > curPercent)
+                        if ((offset / stepBytes) > stepsShown)
                         {
-                            curPercent++;
-                            myMainUi.SetTextBoxProd_Scan(stationNb, false, "Loading " + fileName + " - " + (curPercent * 5) + "% ");
+                            stepsShown++;
+                            myMainUi.SetTextBoxProd_Scan(stationNb, false, "Loading " + fileName + " - " + (stepsShown * 5) + "% ");
                         }
                         UartSerial._serialPort_Send(block, sentLen);
                         UartSerial.FlushSerialPort();

@@ -133,8 +133,8 @@ namespace DalveRia
             }
             if (output == "")
                 output = "Board not found";
-            Form_Serial_Search f1 = new Form_Serial_Search(output);
-            f1.Show();
+            Form_Serial_Search searchForm = new Form_Serial_Search(output);
+            searchForm.Show();
             return 0;
         }
 
